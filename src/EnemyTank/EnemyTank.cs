@@ -1,0 +1,41 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Content;
+
+namespace BattleTanks
+{
+    public class EnemyTank
+    {
+        public Vector2 position;
+        public Vector2 origin = new Vector2(75, 75);
+        public float tankRotation = 0;
+        public float cannonRotation = 0;
+        public float scale = 0.7f;
+        public Color color = Color.Orange;
+        public int type = 1;
+        public float speed = 1;
+        public string AI = "Travelling";
+        public int target = 0; //which player is it chasing
+        public int chaseDistance; //how close it needs to get before it starts shooting
+        public int stopDistance; //how close it gets before it will stop moving (so it doesnt3 ram into player)
+        public Vector2 currentTargetPos;
+        public Vector2 lastPosition;
+        public bool isSpaced = true;
+        public bool isReversing = false;
+        public int reverseDistance = 0;
+        public int reverseThreshold = 100;
+        public int health = 100;
+        public int decision; //since so many AI use randomization, it will store a decision so it doesnt change (which causes the tank to hesitate
+        public int fireTimer;
+        public int fireThreshold = 200; //time between firing id 200
+        public Vector2 radarOrigin;
+        public float radarRotation;
+        public int trackTimer = 0; //controls trackmark timing
+        public int trackThreshold = 4;
+        //AI modes include
+        //Travelling
+        //ChaseXY
+        //ChaseFoxtrot
+        //ChaseDelta
+    }
+}
