@@ -1,0 +1,26 @@
+using Xunit;
+
+namespace BattleTanks.Tests
+{
+    public class StartTests
+    {
+        // Job 1: the start screen, A begins, and BACK on the start screen quits the program
+        [Fact]
+        public void StartScreenBeginsOnAAndQuitsOnBack()
+        {
+            string output = new TestGame().Play("10 One Start 1\n11 One Start 0\n12 One A 1\n13 One A 0\n15 One Start 1\n16 One Start 0\n"
+                + "20 One Start 1\n21 One Start 0\n30 One Back 1\n31 One Back 0\n40 One A 1\n41 One A 0\n"
+                + "50 One Back 1\n51 One Back 0\n60 One Start 1\n70 One Start 0\n");
+
+            Assert.Contains("1 video: Textures\\IntroVideo\n", output);
+            Assert.Contains("1 screen: Waiting for players to join... | Waiting for players to join... | Player 1 - Press START | Player 2 - Press START", output);
+            Assert.Contains("12 video: Textures\\Tutorial\n12 screen: Press START to skip Tutorial", output);
+            Assert.Contains("15 screen: SCORE: 0 (x0) | SCORE: 0 (x0) | 29:59 | 29:59\n", output);
+            Assert.Contains("20 screen: SCORE: 0 (x0) | SCORE: 0 (x0) | 29:59 | 29:59 | GAME PAUSED\n", output);
+            Assert.Contains("30 screen: STATISTICS", output);
+            Assert.Contains("40 screen: Waiting for players to join...", output);
+            // quit at frame 50: START at frame 60 no longer joins anyone
+            Assert.DoesNotContain("60 ", output);
+        }
+    }
+}
