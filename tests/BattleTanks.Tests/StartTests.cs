@@ -22,5 +22,25 @@ namespace BattleTanks.Tests
             // quit at frame 50: START at frame 60 no longer joins anyone
             Assert.DoesNotContain("60 ", output);
         }
+
+        // A new game starts with the spawn rate, spawn timer and multiplier that the first game starts with
+        [Fact]
+        public void NewGameResetsSpawnRateAndMultiplier()
+        {
+            TestGame game = new TestGame();
+            game.BeforeUpdate = frame =>
+            {
+                if (frame != 11) return; //paused
+                game.Set("scoreMultiplier", 4);
+                game.Set("enemySpawnRate", 5);
+                game.Set("enemySpawnTimer", 250);
+            };
+            string output = game.Play(TestGame.OnePlayerBattle + "10 One Start 1\n11 One Start 0\n12 One Back 1\n13 One Back 0\n"
+                + "14 One A 1\n15 One A 0\n16 One Start 1\n17 One Start 0\n18 One A 1\n19 One A 0\n20 One Start 1\n21 One Start 0\n99 One A 0\n");
+
+            Assert.Contains("20 screen: SCORE: 0 (x0) | SCORE: 0 (x0) | 29:59 | 29:59\n", output);
+            Assert.Equal(900, game.Get<int>("enemySpawnRate"));
+            Assert.Equal(80, game.Get<int>("enemySpawnTimer")); //frames 20 to 99 of the new battle
+        }
     }
 }

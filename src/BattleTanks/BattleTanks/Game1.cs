@@ -288,6 +288,9 @@ namespace BattleTanks
             player2.minesLayed = 0;
             player2.shotsFired = 0;
                 score = 0;
+                scoreMultiplier = 0;
+                enemySpawnRate = 900;
+                enemySpawnTimer = 0;
                 remainingMinutes = 30;
                 remainingSeconds = 0;
                 remainingSplitSeconds = 0;
@@ -1314,7 +1317,7 @@ namespace BattleTanks
                         player2.speed = (-player2.speed);
                     }
                 }
-                if (enemyTank.target > 6) enemyTank.target = 1;
+                if (enemyTank.target > 7) enemyTank.target = 1;
                 if (enemyTank.target == 1 && player1.isAlive == false) enemyTank.target++;
                 if (enemyTank.target == 2 && player2.isAlive == false) enemyTank.target++;
                 if (enemyTank.target == 3 && generator1.isAlive == false) enemyTank.target++;
@@ -1797,7 +1800,7 @@ namespace BattleTanks
                     {
                         for (int i = 3; i < 9; i++)
                         {
-                            if (myGenerator.unitNumber == i)
+                            if (myGenerator.unitNumber + 2 == i)
                             {
                                 if (Vector2.Distance(myEnemyTank.position, myGenerator.position) < 50)
                                 {
