@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using Microsoft.Xna.Framework;
 using Xunit;
 
@@ -53,6 +54,153 @@ namespace BattleTanks.Tests
 
             Assert.Equal(7, tank.target);
             Assert.Equal(new Vector2(0, 170), tank.currentTargetPos);
+        }
+
+        // Job 6: enemy tanks arrive from a compass edge with the warning for that edge, as cannon or rocket tanks
+        [Fact]
+        public void TanksArriveFromTheEdgeThatTheWarningNames()
+        {
+            TestGame game = new TestGame();
+            game.BeforeUpdate = frame =>
+            {
+                if (frame == 10) game.Set("enemySpawnRate", 2);
+            };
+            string output = game.Play(TestGame.OnePlayerBattle + "40 One A 0\n");
+
+            MatchCollection warnings = Regex.Matches(output, @"sound: Speech\\Enemy(\w+)");
+            List<EnemyTank> tanks = game.Get<List<EnemyTank>>("myEnemyTankList");
+            Assert.Equal(warnings.Count, tanks.Count);
+            Assert.True(tanks.Count >= 4);
+            for (int i = 0; i < tanks.Count; i++)
+            {
+                Vector2 position = tanks[i].position;
+                string edge = position.Y < -2150 ? "North" : position.Y > 2150 ? "South" : position.X < -2150 ? "West" : position.X > 2150 ? "East" : "none";
+                Assert.Equal(warnings[i].Groups[1].Value, edge);
+                Assert.Equal(tanks[i].type == 1 ? 200 : 150, tanks[i].health);
+            }
+        }
+
+        // Job 6: a tank heads for its target, stops in range and fires
+        [Fact]
+        public void TankHeadsForItsTargetAndFiresInRange()
+        {
+            TestGame game = new TestGame();
+            EnemyTank tank = null;
+            game.BeforeUpdate = frame =>
+            {
+                if (frame == 10) tank = AddTank(game, new Vector2(700, 0), 1);
+            };
+            string output = game.Play(TestGame.OnePlayerBattle + "400 One A 0\n");
+
+            Assert.Equal("Attacking", tank.AI);
+            Assert.Equal(649, tank.position.X, 0.5);
+            Assert.Matches(@"\n2\d\d sound: Sound\\Cannon\n", output);
+            Assert.Equal(70, game.Player1.health); //its shell hit
+        }
+
+        // Job 6: each shell hit costs a tank 50 health and gives the shooter 10 pain dealt; a destroyed tank
+        // explodes, leaves a wreck and adds the raised multiplier to the score
+        [Fact]
+        public void ShellHitsDestroyATankAndScoreTheMultiplier()
+        {
+            TestGame game = new TestGame();
+            EnemyTank tank = null;
+            int healthAfterFirstHit = 0;
+            game.BeforeUpdate = frame =>
+            {
+                if (frame == 10)
+                {
+                    tank = AddTank(game, new Vector2(400, 0), 1);
+                    tank.health = 100;
+                    game.Set("scoreMultiplier", 2);
+                    game.Player1.bulletTimer = 50;
+                }
+                if (frame == 50) healthAfterFirstHit = tank.health;
+            };
+            string output = game.Play(TestGame.OnePlayerBattle + "10 One LeftTrigger 1\n120 One LeftTrigger 0\n");
+
+            Assert.Equal(50, healthAfterFirstHit);
+            Assert.Empty(game.Get<List<EnemyTank>>("myEnemyTankList"));
+            Assert.Equal(20, game.Player1.score);
+            Assert.Contains("screen: SCORE: 3 (x3)", output);
+            Assert.Single(game.Get<List<Charred>>("myCharredList"));
+        }
+
+        // Job 7: "Incoming" and a fly-by; fighters dive at the player firing rockets and fly on
+        [Fact]
+        public void FightersDiveAtThePlayerFiringRocketsAndFlyOn()
+        {
+            TestGame game = new TestGame();
+            bool flewOn = false;
+            game.BeforeUpdate = frame =>
+            {
+                List<Fighter> fighters = game.Get<List<Fighter>>("myFighterList");
+                if (frame == 10) game.Set("enemySpawnRate", 1); //fighters only
+                if (frame > 10 && fighters.Count > 0) game.Set("enemySpawnRate", 900);
+                flewOn |= fighters.Exists(fighter => !fighter.coming && fighter.position.X > 600);
+            };
+            string output = game.Play(TestGame.OnePlayerBattle + "1200 One A 0\n");
+
+            Assert.Contains("sound: Speech\\Incoming\n", output);
+            Assert.Contains("sound: Sound\\FlyBy\n", output);
+            Assert.Contains("sound: Sound\\MissileAway\n", output);
+            Assert.True(flewOn);
+        }
+
+        // Job 7: a shell hit on a fighter gives 20 pain dealt; one shot down adds twice the raised multiplier
+        [Fact]
+        public void ShellShootsDownAFighter()
+        {
+            TestGame game = new TestGame();
+            game.BeforeUpdate = frame =>
+            {
+                if (frame != 10) return;
+                Fighter fighter = new Fighter();
+                fighter.position = new Vector2(600, 0);
+                fighter.target = 1;
+                fighter.health = 50;
+                game.Get<List<Fighter>>("myFighterList").Add(fighter);
+                game.Set("scoreMultiplier", 2);
+                game.Player1.bulletTimer = 50;
+            };
+            string output = game.Play(TestGame.OnePlayerBattle + "10 One LeftTrigger 1\n11 One LeftTrigger 0\n60 One A 0\n");
+
+            Assert.Equal(20, game.Player1.score);
+            Assert.Empty(game.Get<List<Fighter>>("myFighterList"));
+            Assert.Contains("screen: SCORE: 6 (x3)", output);
+        }
+
+        // Job 8: enemy shells cost 10 health, rockets 20, and drop the multiplier to 0; at 0 health the tank
+        // explodes, and with no player left the game ends on the statistics
+        [Fact]
+        public void HitsCostHealthAndTheLastTankLostEndsTheGame()
+        {
+            TestGame game = new TestGame();
+            List<int> health = new List<int>();
+            game.BeforeUpdate = frame =>
+            {
+                if (frame == 10) game.Set("scoreMultiplier", 5);
+                if (frame == 20) EnemyShell(game, "CannonTank");
+                if (frame == 30) EnemyShell(game, "RocketTank");
+                if (frame == 40) game.Player1.health = 10;
+                if (frame == 41) EnemyShell(game, "CannonTank");
+                if (frame == 21 || frame == 31 || frame == 42) health.Add(game.Player1.health);
+            };
+            string output = game.Play(TestGame.OnePlayerBattle + "50 One A 0\n");
+
+            Assert.Equal(new[] { 70, 50, 0 }, health);
+            Assert.Contains("10 screen: SCORE: 0 (x5)", output);
+            Assert.Contains("20 screen: SCORE: 0 (x0)", output);
+            Assert.False(game.Player1.isAlive);
+            Assert.Matches(@"42 sound: Sound\\Explosion\n(.*\n)*43 sound: Sound\\PowerDown\n43 video: Textures\\IntroVideo\n43 screen: STATISTICS", output);
+        }
+
+        static void EnemyShell(TestGame game, string source)
+        {
+            Bullet shell = new Bullet();
+            shell.source = source;
+            shell.position = game.Player1.position;
+            game.Get<List<Bullet>>("myEnemyBulletList").Add(shell);
         }
     }
 }

@@ -42,5 +42,31 @@ namespace BattleTanks.Tests
             Assert.Equal(900, game.Get<int>("enemySpawnRate"));
             Assert.Equal(80, game.Get<int>("enemySpawnTimer")); //frames 20 to 99 of the new battle
         }
+
+        // Job 2: START on any pad joins player 1, the same pad again makes no second player, another pad joins player 2
+        [Fact]
+        public void StartJoinsPlayerOneThenAnotherPadJoinsPlayerTwo()
+        {
+            string output = new TestGame().Play(TestGame.Press(5, "Three", "Start") + TestGame.Press(8, "Three", "Start")
+                + TestGame.Press(12, "Two", "Start") + "15 One A 0\n");
+
+            Assert.Contains("5 sound: Sound\\BEEP\n5 screen: Waiting for players to join... | Waiting for players to join... | Player 1 - READY | Player 2 - Press START | PRESS 'A' TO BEGIN", output);
+            Assert.DoesNotContain("\n8 ", output);
+            Assert.Contains("12 sound: Sound\\BEEP\n12 screen: Waiting for players to join... | Waiting for players to join... | Player 1 - READY | Player 2 - READY | PRESS 'A' TO BEGIN", output);
+        }
+
+        // Job 3: A on player 2's pad begins a two-player game on the tutorial; START goes to the battle with the theme music
+        [Fact]
+        public void ABeginsTheTutorialAndStartGoesToTheBattle()
+        {
+            TestGame game = new TestGame();
+            string output = game.Play(TestGame.Press(1, "One", "Start") + TestGame.Press(3, "Two", "Start")
+                + TestGame.Press(5, "Two", "A") + TestGame.Press(10, "Two", "Start"));
+
+            Assert.Contains("5 sound: Sound\\PowerUp\n5 video: Textures\\Tutorial\n5 screen: Press START to skip Tutorial | Press START to skip Tutorial\n", output);
+            Assert.Contains("10 sound: Sound\\PowerUp\n10 music: Music\\ThemeSong\n10 screen: SCORE: 0 (x0) | SCORE: 0 (x0) | 29:59 | 29:59\n", output);
+            Assert.Equal(2, game.Get<int>("players"));
+            Assert.True(game.Player2.isAlive);
+        }
     }
 }

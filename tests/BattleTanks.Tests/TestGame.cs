@@ -19,6 +19,12 @@ namespace BattleTanks.Tests
         // pads One and Two join, begin and skip the tutorial: two players in the battle from frame 7
         public const string TwoPlayerBattle = "1 One Start 1\n2 One Start 0\n3 Two Start 1\n4 Two Start 0\n5 One A 1\n6 One A 0\n7 One Start 1\n8 One Start 0\n";
 
+        // a script line pair: the button goes down at that frame and up at the next
+        public static string Press(int frame, string pad, string button)
+        {
+            return frame + " " + pad + " " + button + " 1\n" + (frame + 1) + " " + pad + " " + button + " 0\n";
+        }
+
         public Action<int> BeforeUpdate = frame => { };
         int frame;
 
@@ -55,6 +61,9 @@ namespace BattleTanks.Tests
         {
             return (T)typeof(Game1).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(this);
         }
+
+        public Player Player1 { get { return Get<Player>("player1"); } }
+        public Player Player2 { get { return Get<Player>("player2"); } }
 
         public void Set(string field, object value)
         {
