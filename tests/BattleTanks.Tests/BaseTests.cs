@@ -6,14 +6,6 @@ namespace BattleTanks.Tests
 {
     public class BaseTests
     {
-        static void EnemyShellAt(TestGame game, Vector2 position, string source)
-        {
-            Bullet shell = new Bullet();
-            shell.source = source;
-            shell.position = position;
-            game.Get<List<Bullet>>("myEnemyBulletList").Add(shell);
-        }
-
         // Job 9: enemy fire wears a generator down; at 0 health it blows up and the power bar shortens
         [Fact]
         public void EnemyFireBlowsUpAGeneratorAndThePowerDrops()
@@ -25,10 +17,10 @@ namespace BattleTanks.Tests
             game.BeforeUpdate = frame =>
             {
                 generator = game.Get<Generator>("generator1");
-                if (frame == 10) EnemyShellAt(game, generator.position, "CannonTank");
-                if (frame == 20) EnemyShellAt(game, generator.position, "RocketTank");
+                if (frame == 10) game.AddEnemyShell(generator.position, "CannonTank");
+                if (frame == 20) game.AddEnemyShell(generator.position, "RocketTank");
                 if (frame == 30) { generator.health = 10; powerBefore = game.Get<int>("powerGeneration"); }
-                if (frame == 31) EnemyShellAt(game, generator.position, "CannonTank");
+                if (frame == 31) game.AddEnemyShell(generator.position, "CannonTank");
                 if (frame == 11 || frame == 21) health.Add(generator.health);
             };
             string output = game.Play(TestGame.OnePlayerBattle + "40 One A 0\n");

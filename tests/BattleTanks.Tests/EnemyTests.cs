@@ -180,10 +180,10 @@ namespace BattleTanks.Tests
             game.BeforeUpdate = frame =>
             {
                 if (frame == 10) game.Set("scoreMultiplier", 5);
-                if (frame == 20) EnemyShell(game, "CannonTank");
-                if (frame == 30) EnemyShell(game, "RocketTank");
+                if (frame == 20) game.AddEnemyShell(game.Player1.position, "CannonTank");
+                if (frame == 30) game.AddEnemyShell(game.Player1.position, "RocketTank");
                 if (frame == 40) game.Player1.health = 10;
-                if (frame == 41) EnemyShell(game, "CannonTank");
+                if (frame == 41) game.AddEnemyShell(game.Player1.position, "CannonTank");
                 if (frame == 21 || frame == 31 || frame == 42) health.Add(game.Player1.health);
             };
             string output = game.Play(TestGame.OnePlayerBattle + "50 One A 0\n");
@@ -193,14 +193,6 @@ namespace BattleTanks.Tests
             Assert.Contains("20 screen: SCORE: 0 (x0)", output);
             Assert.False(game.Player1.isAlive);
             Assert.Matches(@"42 sound: Sound\\Explosion\n(.*\n)*43 sound: Sound\\PowerDown\n43 video: Textures\\IntroVideo\n43 screen: STATISTICS", output);
-        }
-
-        static void EnemyShell(TestGame game, string source)
-        {
-            Bullet shell = new Bullet();
-            shell.source = source;
-            shell.position = game.Player1.position;
-            game.Get<List<Bullet>>("myEnemyBulletList").Add(shell);
         }
     }
 }

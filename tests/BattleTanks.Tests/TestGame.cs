@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using BattleTanks;
@@ -64,6 +65,15 @@ namespace BattleTanks.Tests
 
         public Player Player1 { get { return Get<Player>("player1"); } }
         public Player Player2 { get { return Get<Player>("player2"); } }
+
+        // an enemy shell (source "CannonTank" or "RocketTank") at that position
+        public void AddEnemyShell(Vector2 position, string source)
+        {
+            Bullet shell = new Bullet();
+            shell.source = source;
+            shell.position = position;
+            Get<List<Bullet>>("myEnemyBulletList").Add(shell);
+        }
 
         public void Set(string field, object value)
         {
