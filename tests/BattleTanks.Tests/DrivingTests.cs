@@ -98,6 +98,7 @@ namespace BattleTanks.Tests
 
             Assert.Contains("54 sound: Sound\\Cannon\n", output);
             Assert.Contains("55 rumble: One 25 50\n", output);
+            Assert.DoesNotContain("55 rumble: One 0 0\n", output); //one player: pad 2 is pad 1, and its idle motors must not stop the rumble
             Assert.Contains("104 sound: Sound\\Cannon\n", output);
             Assert.Equal(2, normalShots);
             Assert.Equal(2 + 5, game.Player1.shotsFired); //from frame 110: at 124, 144, 164, 184 and 204

@@ -558,7 +558,7 @@ namespace BattleTanks
                 {
                     GamePad.SetVibration(ControllingPlayer2, vibrationL2, vibrationR2);
                 }
-                if (vibrationD2 <= 0)
+                if (vibrationD2 <= 0 && players == 2)
                 {
                     GamePad.SetVibration(ControllingPlayer2, 0, 0);
                 }
@@ -1015,7 +1015,7 @@ namespace BattleTanks
                     spriteBatch.Draw(TEXhudBarRed, new Rectangle(85, 115, (player1.health * 3), 25), new Color(0, 0, 0, 150));
                     spriteBatch.Draw(TEXhudBarRed, new Rectangle(80, 110, (player1.health * 3), 25), new Color(255, 255, 255, 150));
                 }
-                if (player2.isAlive == false && players == 1)
+                if (player2.isAlive == false)
                 {
                     spriteBatch.Draw(TEXhudBarGreen, new Rectangle(105, 135, (powerGeneration * 60), 25), Color.Black);
                     spriteBatch.Draw(TEXhudBarGreen, new Rectangle(100, 130, (powerGeneration * 60), 25), Color.White);
