@@ -6,7 +6,7 @@ namespace BattleTanks.Tests
 {
     public class BaseTests
     {
-        // Job 9: enemy fire wears a generator down; at 0 health it blows up and the power bar shortens
+        // Enemy fire wears a generator down; at 0 health it blows up and the power bar shortens
         [Fact]
         public void EnemyFireBlowsUpAGeneratorAndThePowerDrops()
         {
@@ -33,7 +33,7 @@ namespace BattleTanks.Tests
             Assert.Equal(4, game.Get<int>("powerGeneration"));
         }
 
-        // Job 10: a damaged tank in the bay hears the repair sequence and regains 5 health (5 generators) every 50 frames, up to 100
+        // A damaged tank in the bay hears the repair sequence and regains 5 health (5 generators) every 50 frames, up to 100
         [Fact]
         public void RepairBayRepairsADamagedTankToFull()
         {

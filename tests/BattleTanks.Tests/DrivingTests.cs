@@ -6,7 +6,7 @@ namespace BattleTanks.Tests
 {
     public class DrivingTests
     {
-        // Job 4: the left stick turns the hull, the right trigger speeds up to top speed, letting go slows the tank,
+        // The left stick turns the hull, the right trigger speeds up to top speed, letting go slows the tank,
         // the right shoulder reverses; the tank leaves tracks and the camera follows the one player
         [Fact]
         public void TankTurnsSpeedsUpSlowsDownAndReverses()
@@ -55,7 +55,7 @@ namespace BattleTanks.Tests
             Assert.Equal(0.6f, game.Get<Camera2D>("camera").Scale);
         }
 
-        // Job 4: a tank bounces off a generator, an enemy tank and the other player
+        // A tank bounces off a generator, an enemy tank and the other player
         [Fact]
         public void TankBouncesOffGeneratorsEnemyTanksAndTheOtherPlayer()
         {
@@ -81,7 +81,7 @@ namespace BattleTanks.Tests
             Assert.Equal(3, speedsAfterBump.Count);
         }
 
-        // Job 5: the right stick turns the turret; the left trigger fires a shell each time the bullet timer allows,
+        // The right stick turns the turret; the left trigger fires a shell each time the bullet timer allows,
         // every 50 frames, or every 20 with rapid fire
         [Fact]
         public void TriggerFiresEachTimeTheBulletTimerAllows()

@@ -19,7 +19,7 @@ namespace BattleTanks.Tests
             return tank;
         }
 
-        // Job 9: an enemy tank that reaches a generator attacks that generator (targets 3 to 7 are generators 1 to 5)
+        // An enemy tank that reaches a generator attacks that generator (targets 3 to 7 are generators 1 to 5)
         [Fact]
         public void TankThatReachesAGeneratorAttacksThatGenerator()
         {
@@ -56,7 +56,7 @@ namespace BattleTanks.Tests
             Assert.Equal(new Vector2(0, 170), tank.currentTargetPos);
         }
 
-        // Job 6: enemy tanks arrive from a compass edge with the warning for that edge, as cannon or rocket tanks
+        // Enemy tanks arrive from a compass edge with the warning for that edge, as cannon or rocket tanks
         [Fact]
         public void TanksArriveFromTheEdgeThatTheWarningNames()
         {
@@ -80,7 +80,7 @@ namespace BattleTanks.Tests
             }
         }
 
-        // Job 6: a tank heads for its target, stops in range and fires
+        // A tank heads for its target, stops in range and fires
         [Fact]
         public void TankHeadsForItsTargetAndFiresInRange()
         {
@@ -98,7 +98,7 @@ namespace BattleTanks.Tests
             Assert.Equal(70, game.Player1.health); //its shell hit
         }
 
-        // Job 6: each shell hit costs a tank 50 health and gives the shooter 10 pain dealt; a destroyed tank
+        // Each shell hit costs a tank 50 health and gives the shooter 10 pain dealt; a destroyed tank
         // explodes, leaves a wreck and adds the raised multiplier to the score
         [Fact]
         public void ShellHitsDestroyATankAndScoreTheMultiplier()
@@ -126,7 +126,7 @@ namespace BattleTanks.Tests
             Assert.Single(game.Get<List<Charred>>("myCharredList"));
         }
 
-        // Job 7: "Incoming" and a fly-by; fighters dive at the player firing rockets and fly on
+        // "Incoming" and a fly-by; fighters dive at the player firing rockets and fly on
         [Fact]
         public void FightersDiveAtThePlayerFiringRocketsAndFlyOn()
         {
@@ -147,7 +147,7 @@ namespace BattleTanks.Tests
             Assert.True(flewOn);
         }
 
-        // Job 7: a shell hit on a fighter gives 20 pain dealt; one shot down adds twice the raised multiplier
+        // A shell hit on a fighter gives 20 pain dealt; one shot down adds twice the raised multiplier
         [Fact]
         public void ShellShootsDownAFighter()
         {
@@ -170,7 +170,7 @@ namespace BattleTanks.Tests
             Assert.Contains("screen: SCORE: 6 (x3)", output);
         }
 
-        // Job 8: enemy shells cost 10 health, rockets 20, and drop the multiplier to 0; at 0 health the tank
+        // Enemy shells cost 10 health, rockets 20, and drop the multiplier to 0; at 0 health the tank
         // explodes, and with no player left the game ends on the statistics
         [Fact]
         public void HitsCostHealthAndTheLastTankLostEndsTheGame()

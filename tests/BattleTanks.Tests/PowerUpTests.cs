@@ -5,7 +5,7 @@ namespace BattleTanks.Tests
 {
     public class PowerUpTests
     {
-        // Job 11: a power-up appears at random; driving over it gives its power (voice, power-up sound, a text flash)
+        // A power-up appears at random; driving over it gives its power (voice, power-up sound, a text flash)
         // until it runs out after its time (power-down sound)
         [Fact]
         public void PickUpGivesItsPowerUntilItRunsOut()
@@ -40,7 +40,7 @@ namespace BattleTanks.Tests
             Assert.False(game.Player1.superSpeed || game.Player1.rapidFire || game.Player1.mineLay);
         }
 
-        // Job 12: with the mine layer the left trigger lays mines instead of firing; an enemy tank that touches one is destroyed
+        // With the mine layer the left trigger lays mines instead of firing; an enemy tank that touches one is destroyed
         [Fact]
         public void MineLayerLaysMinesThatDestroyEnemyTanks()
         {

@@ -6,7 +6,7 @@ namespace BattleTanks.Tests
 {
     public class ScreenTests
     {
-        // Job 13: SCORE with its multiplier and the clock counting down from 30:00; the radar measures each blip's distance
+        // SCORE with its multiplier and the clock counting down from 30:00; the radar measures each blip's distance
         [Fact]
         public void HudShowsScoreClockAndRadar()
         {
@@ -42,7 +42,7 @@ namespace BattleTanks.Tests
             Assert.Equal(Vector2.Distance(game.Player1.position, new Vector2(-120, -120)) / 30, game.Get<Generator>("generator1").radarOrigin.X, 0.01);
         }
 
-        // Job 14: START pauses and START resumes, once each however long it is held; BACK in the pause ends the game
+        // START pauses and START resumes, once each however long it is held; BACK in the pause ends the game
         [Fact]
         public void StartPausesAndResumesAndBackEndsTheGame()
         {
@@ -56,7 +56,7 @@ namespace BattleTanks.Tests
             Assert.Contains("70 screen: STATISTICS", output);
         }
 
-        // Job 15: holding out until the clock runs down rolls the credits, then the statistics
+        // Holding out until the clock runs down rolls the credits, then the statistics
         [Fact]
         public void ClockRunningDownRollsTheCreditsThenTheStatistics()
         {
@@ -74,7 +74,7 @@ namespace BattleTanks.Tests
             Assert.Contains("2910 sound: Sound\\PowerDown\n2910 screen: STATISTICS", output);
         }
 
-        // Job 16: shots fired, mines laid, pain dealt and score for each player who played; A goes back to the start screen
+        // Shots fired, mines laid, pain dealt and score for each player who played; A goes back to the start screen
         [Fact]
         public void StatisticsShowEachPlayerAndAGoesBackToTheStartScreen()
         {

@@ -4,7 +4,7 @@ namespace BattleTanks.Tests
 {
     public class StartTests
     {
-        // Job 1: the start screen, A begins, and BACK on the start screen quits the program
+        // The start screen, A begins, and BACK on the start screen quits the program
         [Fact]
         public void StartScreenBeginsOnAAndQuitsOnBack()
         {
@@ -43,7 +43,7 @@ namespace BattleTanks.Tests
             Assert.Equal(80, game.Get<int>("enemySpawnTimer")); //frames 20 to 99 of the new battle
         }
 
-        // Job 2: START on any pad joins player 1, the same pad again makes no second player, another pad joins player 2
+        // START on any pad joins player 1, the same pad again makes no second player, another pad joins player 2
         [Fact]
         public void StartJoinsPlayerOneThenAnotherPadJoinsPlayerTwo()
         {
@@ -55,7 +55,7 @@ namespace BattleTanks.Tests
             Assert.Contains("12 sound: Sound\\BEEP\n12 screen: Waiting for players to join... | Waiting for players to join... | Player 1 - READY | Player 2 - READY | PRESS 'A' TO BEGIN", output);
         }
 
-        // Job 3: A on player 2's pad begins a two-player game on the tutorial; START goes to the battle with the theme music
+        // A on player 2's pad begins a two-player game on the tutorial; START goes to the battle with the theme music
         [Fact]
         public void ABeginsTheTutorialAndStartGoesToTheBattle()
         {
