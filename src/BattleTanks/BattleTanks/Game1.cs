@@ -63,7 +63,7 @@ namespace BattleTanks
         byte radarAlpha = 0;
         Color startColor = Color.White;
         SpriteFont spriteFont1, spriteFont2;
-        Song solitude;
+        Song themeSong;
         SoundEffect FXcannon, FXexplosion, FXvoxPowerUp, FXpowerUp, FXpowerDown, FXmissileLaunch, FXbeep, FXmine, FXflyBy;
         SoundEffect SPEECHincoming, SPEECHenemyEast, SPEECHenemyNorth, SPEECHenemySouth, SPEECHenemyWest, SPEECHrepairComplete, SPEECHrepairSequence;
         Texture2D[] TEXmessage = new Texture2D[5];
@@ -173,7 +173,7 @@ namespace BattleTanks
             instructionVideo = Content.Load<Video>("Textures\\Tutorial");
             spriteFont1 = Content.Load<SpriteFont>("Text\\SpriteFont1");
             spriteFont2 = Content.Load<SpriteFont>("Text\\SpriteFont2");
-            solitude = Content.Load<Song>("Music\\ThemeSong");
+            themeSong = Content.Load<Song>("Music\\ThemeSong");
             FXflyBy = Content.Load<SoundEffect>("Sound\\FlyBy");
             FXmine = Content.Load<SoundEffect>("Sound\\Reload");
             FXbeep = Content.Load<SoundEffect>("Sound\\BEEP");
@@ -435,7 +435,7 @@ namespace BattleTanks
                     GameState = "Gameplay";
                     curtainColor.A = 255;
                     FXpowerUp.Play();
-                    MediaPlayer.Play(solitude);
+                    MediaPlayer.Play(themeSong);
                 }
                 if (currentState2.IsButtonDown(Buttons.Start) && lastPadState2.IsButtonUp(Buttons.Start))
                 {
@@ -443,7 +443,7 @@ namespace BattleTanks
                     GameState = "Gameplay";
                     curtainColor.A = 255;
                     FXpowerUp.Play();
-                    MediaPlayer.Play(solitude);
+                    MediaPlayer.Play(themeSong);
                 }
                 lastPadState1 = currentState1;
                 lastPadState2 = currentState2;
