@@ -1948,7 +1948,7 @@ namespace BattleTanks
                 myPickUp2.frame++;
                 if (myPickUp2.frame == 62) myPickUp2DeleteList.Add(myPickUp2);
             }
-            foreach (PickUp2 myPickUpDelete in myPickUp2DeleteList) myPickUp2List.Remove(myPickUpDelete);
+            foreach (PickUp2 myPickUp2Delete in myPickUp2DeleteList) myPickUp2List.Remove(myPickUp2Delete);
             myPickUp2DeleteList.Clear();
         }
         public void newFighters()
