@@ -198,8 +198,8 @@ namespace BattleTanks
             TEXlogo = Content.Load<Texture2D>("Textures\\BattleLogo");
             TEXborder = Content.Load<Texture2D>("Textures\\Border");
             TEXtracks = Content.Load<Texture2D>("Textures\\VFX\\Tracks");
-            for (int i = 2; i < 62; i++) TEXpickUp2[i] = Content.Load<Texture2D>("Textures\\PickUp2\\PickUp00" + i + "");
-            for (int i = 100; i < 200; i++) TEXpickUp[i] = Content.Load<Texture2D>("Textures\\PickUp\\Pickup0" + i + "");
+            for (int i = 2; i < 62; i++) TEXpickUp2[i] = Content.Load<Texture2D>("Textures\\PickUp2\\PickUp00" + i);
+            for (int i = 100; i < 200; i++) TEXpickUp[i] = Content.Load<Texture2D>("Textures\\PickUp\\Pickup0" + i);
             TEXfighter = Content.Load<Texture2D>("Textures\\Fighter");
             TEXrocket = Content.Load<Texture2D>("Textures\\Rocket");
             TEXgeneratorBase = Content.Load<Texture2D>("Textures\\Structures\\GeneratorBase");
@@ -217,10 +217,10 @@ namespace BattleTanks
             TEXsmoke = Content.Load<Texture2D>("Textures\\VFX\\Smoke");
             TEXcharred = Content.Load<Texture2D>("Textures\\VFX\\Charred");
             TEXrepairBay = Content.Load<Texture2D>("Textures\\RepairBay\\RepairBay");
-            for (int i = 1; i < 8; i++) TEXrepairBayLights[i] = Content.Load<Texture2D>("Textures\\RepairBay\\Repair" + i + "");
-            for (int i = 3; i < 111; i++) TEXricochet[i] = Content.Load<Texture2D>("Textures\\Ricochet\\Explosion500" + i + "");
+            for (int i = 1; i < 8; i++) TEXrepairBayLights[i] = Content.Load<Texture2D>("Textures\\RepairBay\\Repair" + i);
+            for (int i = 3; i < 111; i++) TEXricochet[i] = Content.Load<Texture2D>("Textures\\Ricochet\\Explosion500" + i);
             TEXblip = Content.Load<Texture2D>("Textures\\HUD\\blip");
-            for (int i = 1; i < 108; i++) TEXradar[i] = Content.Load<Texture2D>("Textures\\HUD\\Radar\\Radar00" + i + "");
+            for (int i = 1; i < 108; i++) TEXradar[i] = Content.Load<Texture2D>("Textures\\HUD\\Radar\\Radar00" + i);
             TEXbackground[1] = Content.Load<Texture2D>("Textures\\Section1");
             TEXbackground[2] = Content.Load<Texture2D>("Textures\\Section2");
             TEXbackground[3] = Content.Load<Texture2D>("Textures\\Section3");
@@ -287,7 +287,6 @@ namespace BattleTanks
             player2.score = 0;
             player2.minesLayed = 0;
             player2.shotsFired = 0;
-                score = 0;
                 scoreMultiplier = 0;
                 enemySpawnRate = 900;
                 enemySpawnTimer = 0;
@@ -541,7 +540,6 @@ namespace BattleTanks
                 else power4 = 0;
                 if (generator5.isAlive == true) power5 = 1;
                 else power5 = 0;
-                powerGeneration = 0;
                 powerGeneration = power1 + power2 + power3 + power4 + power5;
                 //xbox vibration counters
                 vibrationD1--;
@@ -917,8 +915,8 @@ namespace BattleTanks
                 {
                     if (myGenerator.isAlive == true)
                     {
-                        spriteBatch.Draw(TEXgeneratorBase, myGenerator.position, null, myGenerator.color, 0, new Vector2(30, 30), myGenerator.scale, SpriteEffects.None, 0);
-                        spriteBatch.Draw(TEXgeneratorTop, new Vector2(myGenerator.position.X, myGenerator.position.Y), null, myGenerator.color, myGenerator.rotation, myGenerator.origin, myGenerator.scale, SpriteEffects.None, 0);
+                        spriteBatch.Draw(TEXgeneratorBase, myGenerator.position, null, myGenerator.color, 0, myGenerator.origin, myGenerator.scale, SpriteEffects.None, 0);
+                        spriteBatch.Draw(TEXgeneratorTop, myGenerator.position, null, myGenerator.color, myGenerator.rotation, myGenerator.origin, myGenerator.scale, SpriteEffects.None, 0);
                     }
                 }
                 foreach (Charred myChars in myCharredList) spriteBatch.Draw(TEXcharred, myChars.position, null, myChars.color, myChars.rotation, myChars.origin, myChars.scale, SpriteEffects.None, 0);
