@@ -15,8 +15,8 @@ namespace BattleTanks
         public int life;
         public int lifeThreshold = 400;
         public string source;
-        //0 = player
-        //1 = enemy tank
-        //2 = fighter
+        //"Player1" or "Player2" = player
+        //"CannonTank" = cannon tank
+        //"RocketTank" = rocket tank or fighter
     }
 }

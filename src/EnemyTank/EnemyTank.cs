@@ -15,9 +15,9 @@ namespace BattleTanks
         public int type = 1;
         public float speed = 1;
         public string AI = "Travelling";
-        public int target = 0; //which player is it chasing
-        public int chaseDistance; //how close it needs to get before it starts shooting
-        public int stopDistance; //how close it gets before it will stop moving (so it doesnt3 ram into player)
+        public int target = 0; //which player (1, 2) or generator (3 to 7) is it chasing
+        public int chaseDistance; //how far its target must get before it stops shooting and chases again
+        public int stopDistance; //how close it gets before it will stop moving (so it doesnt ram into player)
         public Vector2 currentTargetPos;
         public Vector2 lastPosition;
         public bool isSpaced = true;
@@ -27,15 +27,13 @@ namespace BattleTanks
         public int health = 100;
         public int decision; //since so many AI use randomization, it will store a decision so it doesnt change (which causes the tank to hesitate
         public int fireTimer;
-        public int fireThreshold = 200; //time between firing id 200
+        public int fireThreshold = 200; //time between firing is 200
         public Vector2 radarOrigin;
         public float radarRotation;
         public int trackTimer = 0; //controls trackmark timing
         public int trackThreshold = 4;
         //AI modes include
         //Travelling
-        //ChaseXY
-        //ChaseFoxtrot
-        //ChaseDelta
+        //Attacking
     }
 }

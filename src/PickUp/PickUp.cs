@@ -15,8 +15,8 @@ namespace BattleTanks
         public int life;
         public int lifeThreshold = 1000;
         public int type; //which pickup
-        //1 - machine gun
-        //2 - flamethrower
-        //3 - triple armor
+        //1 - super speed
+        //2 - rapid fire
+        //3 - mine layer
     }
 }
