@@ -16,7 +16,7 @@ namespace BattleTanks
         public float speed = 1;
         public string AI = "Travelling";
         public int target = 0; //which player (1, 2) or generator (3 to 7) is it chasing
-        public int chaseDistance; //how far its target must get before it stops shooting and chases again
+        public int chaseDistance; //how far its target must get before it stops attacking and travels again
         public int stopDistance; //how close it gets before it will stop moving (so it doesnt ram into player)
         public Vector2 currentTargetPos;
         public Vector2 lastPosition;
