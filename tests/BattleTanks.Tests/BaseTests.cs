@@ -52,6 +52,22 @@ namespace BattleTanks.Tests
             Assert.Equal(100, game.Player1.health);
         }
 
+        // A tank destroyed in the bay is repaired no more
+        [Fact]
+        public void RepairBayStopsForATankDestroyedInIt()
+        {
+            TestGame game = new TestGame();
+            game.BeforeUpdate = frame =>
+            {
+                if (frame == 10) game.Player1.position = new Vector2(0, 0);
+                if (frame == 20) game.Player1.health = 0;
+            };
+            game.Play(TestGame.TwoPlayerBattle + "120 One A 0\n");
+
+            Assert.False(game.Player1.isAlive);
+            Assert.Equal(0, game.Player1.health);
+        }
+
         // Repair gives 1 health per live generator, stops at 100, and gives none with every generator down
         [Fact]
         public void RepairFollowsTheLiveGenerators()

@@ -82,7 +82,7 @@ namespace BattleTanks.Tests
         }
 
         // The right stick turns the turret; the left trigger fires a shell each time the bullet timer allows,
-        // every 50 frames, or every 20 with rapid fire
+        // every 50 frames, or every 20 with rapid fire, with a rumble whose strengths run from 0 to 1
         [Fact]
         public void TriggerFiresEachTimeTheBulletTimerAllows()
         {
@@ -97,7 +97,7 @@ namespace BattleTanks.Tests
             string output = game.Play(TestGame.OnePlayerBattle + "10 One RightStickX 1\n20 One RightStickX 0\n10 One LeftTrigger 1\n210 One LeftTrigger 0\n");
 
             Assert.Contains("54 sound: Sound\\Cannon\n", output);
-            Assert.Contains("55 rumble: One 25 50\n", output);
+            Assert.Contains("55 rumble: One 0.25 0.5\n", output);
             Assert.DoesNotContain("55 rumble: One 0 0\n", output); //one player: pad 2 is pad 1, and its idle motors must not stop the rumble
             Assert.Contains("104 sound: Sound\\Cannon\n", output);
             Assert.Equal(2, normalShots);

@@ -7,6 +7,15 @@ namespace BattleTanks.Tests
 {
     public class EnemyTests
     {
+        // every random number at its lowest: a raid each frame, of the fewest fighters
+        class LowestRandom : System.Random
+        {
+            public override int Next(int minValue, int maxValue)
+            {
+                return minValue;
+            }
+        }
+
         static EnemyTank AddTank(TestGame game, Vector2 position, int target)
         {
             EnemyTank tank = new EnemyTank();
@@ -98,6 +107,26 @@ namespace BattleTanks.Tests
             Assert.Equal(70, game.Player1.health); //its shell hit
         }
 
+        // A tank passing the absent player 2's starting place neither turns on it nor fires at it
+        [Fact]
+        public void TankIgnoresTheAbsentPlayer()
+        {
+            TestGame game = new TestGame();
+            EnemyTank tank = null;
+            game.BeforeUpdate = frame =>
+            {
+                if (frame != 10) return;
+                tank = AddTank(game, new Vector2(-200, -60), 7);
+                tank.decision = 1;
+                tank.stopDistance = 100;
+                tank.fireTimer = 200;
+            };
+            string output = game.Play(TestGame.OnePlayerBattle + "11 One A 0\n");
+
+            Assert.Equal(7, tank.target);
+            Assert.DoesNotContain("sound: Sound\\Cannon", output);
+        }
+
         // Each shell hit costs a tank 50 health and gives the shooter 10 pain dealt; a destroyed tank
         // explodes, leaves a wreck and adds the raised multiplier to the score
         [Fact]
@@ -145,6 +174,18 @@ namespace BattleTanks.Tests
             Assert.Contains("sound: Sound\\FlyBy\n", output);
             Assert.Contains("sound: Sound\\MissileAway\n", output);
             Assert.True(flewOn);
+
+            // a raid brings at least one fighter, and with player 1 down it goes for player 2
+            game = new TestGame();
+            game.BeforeUpdate = frame =>
+            {
+                if (frame == 10) game.Player1.health = 0;
+                if (frame == 11) game.Set("randomizer", new LowestRandom());
+            };
+            output = game.Play(TestGame.TwoPlayerBattle + "11 One A 0\n");
+
+            Assert.Contains("11 sound: Speech\\Incoming\n11 sound: Sound\\FlyBy\n", output);
+            Assert.Equal(2, Assert.Single(game.Get<List<Fighter>>("myFighterList")).target);
         }
 
         // A shell hit on a fighter gives 20 pain dealt; one shot down adds twice the raised multiplier
@@ -171,7 +212,7 @@ namespace BattleTanks.Tests
         }
 
         // Enemy shells cost 10 health, rockets 20, and drop the multiplier to 0; at 0 health the tank
-        // explodes, and with no player left the game ends on the statistics
+        // explodes, and with no player left the game ends on the statistics, with the rumble stopped
         [Fact]
         public void HitsCostHealthAndTheLastTankLostEndsTheGame()
         {
@@ -193,6 +234,7 @@ namespace BattleTanks.Tests
             Assert.Contains("20 screen: SCORE: 0 (x0)", output);
             Assert.False(game.Player1.isAlive);
             Assert.Matches(@"42 sound: Sound\\Explosion\n(.*\n)*43 sound: Sound\\PowerDown\n43 video: Textures\\IntroVideo\n43 screen: STATISTICS", output);
+            Assert.Contains("43 rumble: One 0 0\n", output);
         }
     }
 }

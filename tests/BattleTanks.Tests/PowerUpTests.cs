@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Microsoft.Xna.Framework;
 using Xunit;
 
 namespace BattleTanks.Tests
@@ -38,6 +39,23 @@ namespace BattleTanks.Tests
             Assert.Equal(new[] { pickUp.type == 1, pickUp.type == 2, pickUp.type == 3 }, powersWhenPickedUp);
             Assert.Contains((pickUpFrame + 11) + " sound: Sound\\PowerDown\n", output);
             Assert.False(game.Player1.superSpeed || game.Player1.rapidFire || game.Player1.mineLay);
+        }
+
+        // The absent player 2 of a one-player game collects no pick-up at its starting place
+        [Fact]
+        public void AbsentPlayerCollectsNoPickUp()
+        {
+            TestGame game = new TestGame();
+            PickUp pickUp = new PickUp();
+            pickUp.position = new Vector2(-200, 0);
+            game.BeforeUpdate = frame =>
+            {
+                if (frame == 10) game.Get<List<PickUp>>("myPickUpList").Add(pickUp);
+            };
+            string output = game.Play(TestGame.OnePlayerBattle + "11 One A 0\n");
+
+            Assert.Contains(pickUp, game.Get<List<PickUp>>("myPickUpList"));
+            Assert.DoesNotContain("sound: Sound\\VoxPowerUp", output);
         }
 
         // With the mine layer the left trigger lays mines instead of firing; an enemy tank that touches one is destroyed

@@ -23,7 +23,8 @@ namespace BattleTanks.Tests
             Assert.DoesNotContain("60 ", output);
         }
 
-        // A new game starts with the spawn rate, spawn timer and multiplier that the first game starts with
+        // A new game starts with the spawn rate, spawn timer and multiplier that the first game starts with;
+        // a one-player game after a two-player game has the camera back at full scale
         [Fact]
         public void NewGameResetsSpawnRateAndMultiplier()
         {
@@ -35,12 +36,14 @@ namespace BattleTanks.Tests
                 game.Set("enemySpawnRate", 5);
                 game.Set("enemySpawnTimer", 250);
             };
-            string output = game.Play(TestGame.OnePlayerBattle + "10 One Start 1\n11 One Start 0\n12 One Back 1\n13 One Back 0\n"
+            string output = game.Play(TestGame.TwoPlayerBattle + "10 One Start 1\n11 One Start 0\n12 One Back 1\n13 One Back 0\n"
                 + "14 One A 1\n15 One A 0\n16 One Start 1\n17 One Start 0\n18 One A 1\n19 One A 0\n20 One Start 1\n21 One Start 0\n99 One A 0\n");
 
             Assert.Contains("20 screen: SCORE: 0 (x0) | SCORE: 0 (x0) | 29:59 | 29:59\n", output);
             Assert.Equal(900, game.Get<int>("enemySpawnRate"));
             Assert.Equal(80, game.Get<int>("enemySpawnTimer")); //frames 20 to 99 of the new battle
+            Assert.Equal(1, game.Get<int>("players"));
+            Assert.Equal(1, game.Get<Camera2D>("camera").Scale);
         }
 
         // START on any pad joins player 1, the same pad again makes no second player, another pad joins player 2

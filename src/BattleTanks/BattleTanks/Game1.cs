@@ -489,6 +489,7 @@ namespace BattleTanks
                 if (players == 1)
                 {
                     camera.Position = -player1.position;
+                    camera.Scale = 1;
                 }
                 if (players == 2)
                 {
@@ -546,7 +547,7 @@ namespace BattleTanks
                 vibrationD2--;
                 if (vibrationD1 > 0)
                 {
-                    GamePad.SetVibration(ControllingPlayer1, vibrationL1, vibrationR1);
+                    GamePad.SetVibration(ControllingPlayer1, vibrationL1 / 100f, vibrationR1 / 100f);
                 }
                 if (vibrationD1 <= 0)
                 {
@@ -554,7 +555,7 @@ namespace BattleTanks
                 }
                 if (vibrationD2 > 0)
                 {
-                    GamePad.SetVibration(ControllingPlayer2, vibrationL2, vibrationR2);
+                    GamePad.SetVibration(ControllingPlayer2, vibrationL2 / 100f, vibrationR2 / 100f);
                 }
                 if (vibrationD2 <= 0 && players == 2)
                 {
@@ -563,6 +564,8 @@ namespace BattleTanks
                 //game over, take me to finished screen!
                 if (player1.isAlive == false && player2.isAlive == false)
                 {
+                    GamePad.SetVibration(ControllingPlayer1, 0, 0);
+                    GamePad.SetVibration(ControllingPlayer2, 0, 0);
                     curtainColor.A = 255;
                     MediaPlayer.Stop();
                     FXpowerDown.Play();
@@ -1293,11 +1296,11 @@ namespace BattleTanks
         {
             foreach (EnemyTank enemyTank in myEnemyTankList)
             {
-                if (Vector2.Distance(enemyTank.position, player1.position) < 80)
+                if (player1.isAlive == true && Vector2.Distance(enemyTank.position, player1.position) < 80)
                 {
                     enemyTank.target = 1;
                 }
-                if (Vector2.Distance(enemyTank.position, player2.position) < 80)
+                if (player2.isAlive == true && Vector2.Distance(enemyTank.position, player2.position) < 80)
                 {
                     enemyTank.target = 2;
                 }
@@ -1340,7 +1343,7 @@ namespace BattleTanks
                     if (Vector2.Distance(enemyTank.currentTargetPos, enemyTank.position) < enemyTank.stopDistance) enemyTank.AI = "Attacking";
                     if (enemyTank.decision == 1)
                     {
-                        if (Vector2.Distance(player1.position, enemyTank.position) < 200)
+                        if (player1.isAlive == true && Vector2.Distance(player1.position, enemyTank.position) < 200)
                         {
                             difference = player1.position - enemyTank.position;
                             enemyTank.cannonRotation = (float)Math.Atan2(difference.Y, difference.X);
@@ -1366,7 +1369,7 @@ namespace BattleTanks
                                 myEnemyBulletList.Add(bullet);
                             }
                         }
-                        if (Vector2.Distance(player2.position, enemyTank.position) < 200)
+                        if (player2.isAlive == true && Vector2.Distance(player2.position, enemyTank.position) < 200)
                         {
                             difference = player2.position - enemyTank.position;
                             enemyTank.cannonRotation = (float)Math.Atan2(difference.Y, difference.X);
@@ -1666,7 +1669,7 @@ namespace BattleTanks
                     myRepairBay.frame++;
                     if (myRepairBay.frame > 7) myRepairBay.frame = 1;
                 }
-                if (player1.position.X > myRepairBay.position.X - 50 && player1.position.X < myRepairBay.position.X + 50 && player1.position.Y > myRepairBay.position.Y - 50 && player1.position.Y < myRepairBay.position.Y + 50 && player1.health < 100)
+                if (player1.position.X > myRepairBay.position.X - 50 && player1.position.X < myRepairBay.position.X + 50 && player1.position.Y > myRepairBay.position.Y - 50 && player1.position.Y < myRepairBay.position.Y + 50 && player1.health < 100 && player1.isAlive == true)
                 {
                     if (player1.isAlive == true)
                     {
@@ -1683,7 +1686,7 @@ namespace BattleTanks
                     myRepairBay.repairOne = false;
                     myRepairBay.startMessage1 = false;
                 }
-                if (player2.position.X > myRepairBay.position.X - 50 && player2.position.X < myRepairBay.position.X + 50 && player2.position.Y > myRepairBay.position.Y - 50 && player2.position.Y < myRepairBay.position.Y + 50 && player2.health < 100)
+                if (player2.position.X > myRepairBay.position.X - 50 && player2.position.X < myRepairBay.position.X + 50 && player2.position.Y > myRepairBay.position.Y - 50 && player2.position.Y < myRepairBay.position.Y + 50 && player2.health < 100 && player2.isAlive == true)
                 {
                     if (player2.isAlive == true)
                     {
@@ -1857,7 +1860,7 @@ namespace BattleTanks
                     myPickUp.color.A -= 1;
                     if (myPickUp.color.A < 2) myPickUpDeleteList.Add(myPickUp);
                 }
-                if (player1.position.X > myPickUp.position.X - 25 && player1.position.X < myPickUp.position.X + 25)
+                if (player1.isAlive == true && player1.position.X > myPickUp.position.X - 25 && player1.position.X < myPickUp.position.X + 25)
                 {
                     if (player1.position.Y > myPickUp.position.Y - 25 && player1.position.Y < myPickUp.position.Y + 25)
                     {
@@ -1896,7 +1899,7 @@ namespace BattleTanks
                         myPickUpDeleteList.Add(myPickUp);
                     }
                 }
-                if (player2.position.X > myPickUp.position.X - 25 && player2.position.X < myPickUp.position.X + 25)
+                if (player2.isAlive == true && player2.position.X > myPickUp.position.X - 25 && player2.position.X < myPickUp.position.X + 25)
                 {
                     if (player2.position.Y > myPickUp.position.Y - 25 && player2.position.Y < myPickUp.position.Y + 25)
                     {
@@ -1956,12 +1959,13 @@ namespace BattleTanks
             {
                 SPEECHincoming.Play();
                 int randomNumber = randomizer.Next(1, 4);
-                for (int i = 1; i < randomNumber; i++)
+                for (int i = 1; i <= randomNumber; i++)
                 {
                     FXflyBy.Play();
                     fighter = new Fighter();
                     if (player2.isAlive == true) fighter.target = randomizer.Next(1, 3);
                     else fighter.target = 1;
+                    if (player1.isAlive == false) fighter.target = 2;
                     fighter.position.X = randomizer.Next(-3000, -2200);
                     fighter.position.Y = randomizer.Next(-2200, 2200);
                     myFighterList.Add(fighter);
